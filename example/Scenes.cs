@@ -89,7 +89,7 @@ public static class Scenes
         Token<Commander>("Enemy Commander Token", new Vector3(-30, 10, 0));
         Token<Soldier>("Soldier Token", new Vector3(-30, -70, 0)).tag = "soldier";
         Token<Soldier>("Enemy Soldier Token", new Vector3(-30, -10, 0)).tag = "soldier";
-        Token<BoxCollider>("Capture", new Vector3(-30, -40, 0));
+        new GameObject("Capture").AddComponent<BoxCollider>().transform.position = new Vector3(-30, -40, 0);
         foreach (string name in new[] { "PlayerFlag", "EnemyFlag" })
         {
             GameObject flag = new GameObject(name);
@@ -106,10 +106,7 @@ public static class Scenes
         token.transform.position = position;
         token.transform.localScale = new Vector3(10, 10, 1);
         token.AddComponent<T>();
-        if (token.GetComponent<BoxCollider>() == null)
-        {
-            token.AddComponent<BoxCollider>();
-        }
+        token.AddComponent<BoxCollider>();
         return token;
     }
 }

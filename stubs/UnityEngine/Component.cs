@@ -1,5 +1,4 @@
 // Stand-in for Unity: the components the game's scripts and its scenes use.
-using System;
 using System.Collections;
 using System.Linq;
 
