@@ -458,6 +458,7 @@ public class AI : MonoBehaviour {
 		bool pieceToRight = false;
 		bool pieceToLeft = false;
 		bool pieceInMiddle = false;
+		bool roomToRecruit = Enumerable.Range(0, _board.boardWidth).Any(i => _board.field[i,1] == 0);
 		foreach(GameObject piece in _board.Player2)
 		{
 			if(piece.activeSelf && piece.name.Contains("Soldier") && piece.GetComponent<TokenMovement>().x > Commander.GetComponent<TokenMovement>().x)
@@ -494,11 +495,11 @@ public class AI : MonoBehaviour {
 					break;
 				}
 				int randomValue = UnityEngine.Random.Range(0,100);
-				if(_board.player2CaptureCount > 0 && pieceInMiddle){
+				if(_board.player2CaptureCount > 0 && roomToRecruit && pieceInMiddle){
 						Recruit();
 						break;
 				}
-				else if(_board.player2CaptureCount > 0 && !pieceToLeft && !pieceToRight)
+				else if(_board.player2CaptureCount > 0 && roomToRecruit && !pieceToLeft && !pieceToRight)
 				{
 					Recruit();
 					break;
