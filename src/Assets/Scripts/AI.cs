@@ -621,6 +621,9 @@ public class AI : MonoBehaviour {
 			}
 			_board.NextTurn ();
 		}
+		else if(x == 4){
+			MoveCommanderLeft();
+		}
 	}
 	private void MoveCommanderLeft(){
 		GameObject commander = GameObject.Find("Commander2");
@@ -641,6 +644,9 @@ public class AI : MonoBehaviour {
 				_board.field[x,y] = -1;
 			}
 			_board.NextTurn ();
+		}
+		else if(x == 0){
+			MoveCommanderRight();
 		}
 	}
 
