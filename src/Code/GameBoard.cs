@@ -57,6 +57,10 @@ public class GameBoard : MonoBehaviour
         {
             WinnerText.SetActive(true);
         }
+        else if (loseState)
+        {
+            LoserText.SetActive(true);
+        }
     }
 
     void Start()
