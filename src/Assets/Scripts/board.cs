@@ -101,24 +101,24 @@ public class board : MonoBehaviour
     }
 
     void placeCommanders() {
-        GameObject myPrefab1 = GameObject.Find("Commander1");
-        GameObject myPrefab2 = GameObject.Find("Commander2");
+        GameObject commander1 = GameObject.Find("Commander1");
+        GameObject commander2 = GameObject.Find("Commander2");
 
-        myPrefab1.transform.position = boardSpace[2, 7];
-        myPrefab2.transform.position = boardSpace[2, 0];
+        commander1.transform.position = boardSpace[2, 7];
+        commander2.transform.position = boardSpace[2, 0];
 
-        myPrefab1.GetComponent<TokenMovement>().x = 2;
-        myPrefab1.GetComponent<TokenMovement>().y = 7;
-        myPrefab2.GetComponent<TokenMovement>().x = 2;
-        myPrefab2.GetComponent<TokenMovement>().y = 0;
+        commander1.GetComponent<TokenMovement>().x = 2;
+        commander1.GetComponent<TokenMovement>().y = 7;
+        commander2.GetComponent<TokenMovement>().x = 2;
+        commander2.GetComponent<TokenMovement>().y = 0;
 
-        myPrefab1.GetComponent<BoxCollider>().enabled = false;
-        myPrefab2.GetComponent<BoxCollider>().enabled = false;
+        commander1.GetComponent<BoxCollider>().enabled = false;
+        commander2.GetComponent<BoxCollider>().enabled = false;
 
         field[2, 7] = 1;
         field[2, 0] = -1;
-        Player1.Add(myPrefab1);
-        Player2.Add(myPrefab2);
+        Player1.Add(commander1);
+        Player2.Add(commander2);
     }
 
     void placeArmies() {
@@ -129,22 +129,22 @@ public class board : MonoBehaviour
         for (int width = 0; width < boardWidth; width++) {
             for (int length = 0; length < boardLength; length++) {
                 if (length == 1) {
-                    GameObject object2 = Instantiate(myPrefab2);
-                    object2.transform.position = boardSpace[width, length];
-                    object2.GetComponent<TokenMovement>().x = width;
-                    object2.GetComponent<TokenMovement>().y = length;
-                    object2.GetComponent<BoxCollider>().enabled = false;
+                    GameObject soldier2 = Instantiate(myPrefab2);
+                    soldier2.transform.position = boardSpace[width, length];
+                    soldier2.GetComponent<TokenMovement>().x = width;
+                    soldier2.GetComponent<TokenMovement>().y = length;
+                    soldier2.GetComponent<BoxCollider>().enabled = false;
                     field[width, length] = -2;
-                    Player2.Add(object2);
+                    Player2.Add(soldier2);
                 } 
                 else if (length == boardLength - 2) {
-                    GameObject object1 = Instantiate(myPrefab1);
-                    object1.transform.position = boardSpace[width, length];
-                    object1.GetComponent<TokenMovement>().x = width;
-                    object1.GetComponent<TokenMovement>().y = length;
-                    object1.GetComponent<BoxCollider>().enabled = false;
+                    GameObject soldier1 = Instantiate(myPrefab1);
+                    soldier1.transform.position = boardSpace[width, length];
+                    soldier1.GetComponent<TokenMovement>().x = width;
+                    soldier1.GetComponent<TokenMovement>().y = length;
+                    soldier1.GetComponent<BoxCollider>().enabled = false;
                     field[width, length] = 2;
-                    Player1.Add(object1);
+                    Player1.Add(soldier1);
                 }
             }
         }
@@ -153,32 +153,32 @@ public class board : MonoBehaviour
     void placeFlags() {
         for (int i = 0; i < nFlags; i++) {
             GameObject flag1 = GameObject.Find("Flag1");
-            GameObject flag1Prefab = Instantiate(flag1);
-            flag1Prefab.name = "PlayerFlag" + i.ToString();
-            flag1Prefab.transform.position = new Vector3(-29, -40 + (i * 2 * flag1.GetComponentInChildren<Renderer>().bounds.extents.y), -1);
-            flag1Prefab.SetActive(false);
-            Player1.Add(flag1Prefab);
+            GameObject playerFlag = Instantiate(flag1);
+            playerFlag.name = "PlayerFlag" + i.ToString();
+            playerFlag.transform.position = new Vector3(-29, -40 + (i * 2 * flag1.GetComponentInChildren<Renderer>().bounds.extents.y), -1);
+            playerFlag.SetActive(false);
+            Player1.Add(playerFlag);
 
             GameObject flag2 = GameObject.Find("Flag2");
-            GameObject flag2Prefab = Instantiate(flag2);
-            flag2Prefab.name = "EnemyFlag" + i.ToString();
-            flag2Prefab.transform.position = new Vector3(31.5f, 40 - i * 2 * flag2.GetComponentInChildren<Renderer>().bounds.extents.y, -1);
-            flag2Prefab.SetActive(false);
-            Player2.Add(flag2Prefab);
+            GameObject enemyFlag = Instantiate(flag2);
+            enemyFlag.name = "EnemyFlag" + i.ToString();
+            enemyFlag.transform.position = new Vector3(31.5f, 40 - i * 2 * flag2.GetComponentInChildren<Renderer>().bounds.extents.y, -1);
+            enemyFlag.SetActive(false);
+            Player2.Add(enemyFlag);
         }
     }
 
     void placeCaptures() {
         for (int i = 0; i < nCaptures; i++) {
-            GameObject CaptureDepiction = GameObject.Find("CaptureIndicator");
-            GameObject PlayerCapture = Instantiate(CaptureDepiction);
+            GameObject captureIndicator = GameObject.Find("CaptureIndicator");
+            GameObject PlayerCapture = Instantiate(captureIndicator);
             PlayerCapture.name = "PlayerCapture" + i.ToString();
             PlayerCapture.transform.position = new Vector3(-25 + i * 8.5f, -54, -1);
             PlayerCapture.SetActive(false);
             PlayerCapture.GetComponent<BoxCollider>().enabled = false;
             Player1.Add(PlayerCapture);
 
-            GameObject EnemyCapture = Instantiate(CaptureDepiction);
+            GameObject EnemyCapture = Instantiate(captureIndicator);
             EnemyCapture.GetComponent<BoxCollider>().enabled = false;
             EnemyCapture.name = "EnemyCapture" + i.ToString();
             EnemyCapture.transform.position = new Vector3(29 - i * 8.5f, 50, -1);
