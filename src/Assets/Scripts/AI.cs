@@ -414,7 +414,6 @@ public class AI : MonoBehaviour {
 				int moveValue = 0;
 				int min = moveValues[0];
 				List<int> equalOptions = new List<int>();
-				GameObject[] soldierRand = new GameObject[1];
 				Debug.Log("Count: " + moveValues.Count);
 				for (int i = 0; i < moveValues.Count;  i++)
 				{
